@@ -53,6 +53,9 @@ public class KNmCamjiTests : IDisposable
     {
         Assert.Equal(1, Login(""));
         Assert.Contains("rechazado", error);
+        host.Abort();
+        Assert.Equal(1, Login("clave"));
+        Assert.NotEmpty(error);
     }
 
     [Fact]
@@ -139,6 +142,8 @@ public class KNmCamjiTests : IDisposable
         client.Procesar(new object[] { "LIQ" }, out data, out error);
         Assert.Equal(0, client.Progreso(new object[0], out data, out error));
         Assert.Equal(new object[] { "LIQ", 100 }, data);
+        host.Abort();
+        Assert.Equal(1, client.Procesar(new object[] { "LIQ" }, out data, out error));
     }
 
     [Fact]

@@ -331,13 +331,13 @@ namespace KNmCamjiBD
             {
                 p_data_out = 0;
                 p_txtError = ex.Message;
-                return 0;
+                return 1;
             }
             catch (System.TimeoutException ex)
             {
                 p_data_out = 0;
                 p_txtError = ex.Message;
-                return 0;
+                return 1;
             }
             catch (Exception ex)
             {
@@ -603,13 +603,13 @@ namespace KNmCamjiBD
             {
                 pDataOut = 0;
                 pStError = ex.Message;
-                return 0;
+                return 1;
             }
             catch (System.TimeoutException ex)
             {
                 pDataOut = 0;
                 pStError = ex.Message;
-                return 0;
+                return 1;
             }
             catch (Exception ex)
             {
