@@ -9,7 +9,7 @@ namespace KNmCamjiBD
     [Guid("1A0149D5-F88C-4DF3-97E0-2D818F598367")]
     public interface IAppServerGateway
     {
-        void Set_Appserver(string valueA, string valueB);
+        void Set_Appserver(string server, string port);
         int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError);
         int Generic(object pDataIN, out object pDataOUT);
         DateTime BuscarFechaServidor();
@@ -35,8 +35,8 @@ namespace KNmCamjiBD
         object g_data_in;
         object g_data_out;
         string g_Txterror;
-        string g_valueA;
-        string g_valueB;
+        string g_server;
+        string g_port;
 
         public KNmCamji()
 		{
@@ -47,7 +47,7 @@ namespace KNmCamjiBD
 
         private void InicializaServer()
         {
-            this.Set_Appserver(this.g_valueA, this.g_valueB);
+            this.Set_Appserver(this.g_server, this.g_port);
             if (this.ProgramLogin(this.g_data_in, out this.g_data_out, out this.g_Txterror) == 1)
             {
                 throw new System.Runtime.InteropServices.COMException(this.g_Txterror);
@@ -56,12 +56,11 @@ namespace KNmCamjiBD
 
         #endregion
 
-        public void Set_Appserver(string valueA, string valueB)
+        public void Set_Appserver(string server, string port)
         {
-            this.g_valueA = valueA;
-            this.g_valueB = valueB;
-            KactusDiscovery.ServiceWrapper<ServiceReference.IKNmCamjiWCF> WCF = new KactusDiscovery.ServiceWrapper<KNmCamjiBD.ServiceReference.IKNmCamjiWCF>(valueA, valueB);
-            com = WCF.Channel;
+            this.g_server = server;
+            this.g_port = port;
+            com = new KactusDiscovery.ServiceWrapper<ServiceReference.IKNmCamjiWCF>(server, port).Channel;
         }
 
         #region IAppServer Members
