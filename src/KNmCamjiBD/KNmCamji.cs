@@ -170,8 +170,7 @@ namespace KNmCamjiBD
             }
             try
             {
-                object vResultado = this.com.AS_DataRequest(ProviderName, var_Data);
-                return vResultado;
+                return this.com.AS_DataRequest(ProviderName, var_Data);
             }
             catch (System.ServiceModel.FaultException ex)
             {
@@ -180,8 +179,7 @@ namespace KNmCamjiBD
             catch (System.ServiceModel.CommunicationException ex)
             {
                 this.InicializaServer();
-                object vResultado = this.com.AS_DataRequest(ProviderName, var_Data);
-                return vResultado;
+                return this.com.AS_DataRequest(ProviderName, var_Data);
             }
             catch (System.TimeoutException ex)
             {
@@ -197,8 +195,7 @@ namespace KNmCamjiBD
         {
             try
             {
-                object vResultado = this.com.AS_GetProviderNames();
-                return vResultado;
+                return this.com.AS_GetProviderNames();
             }
             catch (System.ServiceModel.FaultException ex)
             {
@@ -207,8 +204,7 @@ namespace KNmCamjiBD
             catch (System.ServiceModel.CommunicationException ex)
             {
                 this.InicializaServer();
-                object vResultado = this.com.AS_GetProviderNames();
-                return vResultado;
+                return this.com.AS_GetProviderNames();
             }
             catch (System.TimeoutException ex)
             {
@@ -224,8 +220,7 @@ namespace KNmCamjiBD
         {
             try
             {
-                object vResultado = this.com.AS_GetParams(ProviderName, ref OwnerData);
-                return vResultado;
+                return this.com.AS_GetParams(ProviderName, ref OwnerData);
             }
             catch (System.ServiceModel.FaultException ex)
             {
@@ -234,8 +229,7 @@ namespace KNmCamjiBD
             catch (System.ServiceModel.CommunicationException ex)
             {
                 this.InicializaServer();
-                object vResultado = this.com.AS_GetParams(ProviderName, ref OwnerData);
-                return vResultado;
+                return this.com.AS_GetParams(ProviderName, ref OwnerData);
             }
             catch (System.TimeoutException ex)
             {
@@ -251,8 +245,7 @@ namespace KNmCamjiBD
         {
             try
             {
-                object vResultado = this.com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
-                return vResultado;
+                return this.com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
             }
             catch (System.ServiceModel.FaultException ex)
             {
@@ -261,8 +254,7 @@ namespace KNmCamjiBD
             catch (System.ServiceModel.CommunicationException ex)
             {
                 this.InicializaServer();
-                object vResultado = this.com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
-                return vResultado;
+                return this.com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
             }
             catch (System.TimeoutException ex)
             {
@@ -314,10 +306,9 @@ namespace KNmCamjiBD
 			try
 			{
 				this.g_data_in = p_data_in;
-				object[] var_in = (object[])p_data_in;
 				
 				object[] var_out;
-				Int32 vResultado = com.ProgramLogin(var_in, out var_out, out p_txtError);
+				Int32 vResultado = com.ProgramLogin((object[])p_data_in, out var_out, out p_txtError);
 				p_data_out = var_out;
 				return vResultado;
                 
@@ -450,9 +441,8 @@ namespace KNmCamjiBD
         {
             try
             {
-                object[] var_programa = (object[])pArrPrograma;
                 object[] var_programa_out;
-                this.com.BuscarPathProgramaArreglo(var_programa, pStParams, pStTipUsua, pStCodUsua, out var_programa_out);
+                this.com.BuscarPathProgramaArreglo((object[])pArrPrograma, pStParams, pStTipUsua, pStCodUsua, out var_programa_out);
                 pDataOUT = var_programa_out;
             }
             catch (System.ServiceModel.FaultException ex)
@@ -481,9 +471,7 @@ namespace KNmCamjiBD
         {
             try
             {
-                object[] var_datos = (object[])pDataIN;
-                int vResultado = com.GenerarRMT(var_datos);
-                return vResultado;
+                return com.GenerarRMT((object[])pDataIN);
             }
             catch (System.ServiceModel.FaultException ex)
             {
@@ -510,8 +498,7 @@ namespace KNmCamjiBD
         {
             try
             {
-                object[] var_programa = (object[])pDataIN;
-                com.AsignaEmpresa(var_programa);
+                com.AsignaEmpresa((object[])pDataIN);
             }
             catch (System.ServiceModel.FaultException ex)
             {
@@ -542,9 +529,8 @@ namespace KNmCamjiBD
         {
             try
             {
-                object[] var_programa = (object[])pDataIN;
                 object[] var_programa_out;
-                Int32 vResultado = this.com.EjecutarSQL(var_programa, out var_programa_out, out pStError);
+                Int32 vResultado = this.com.EjecutarSQL((object[])pDataIN, out var_programa_out, out pStError);
                 pDataOUT = var_programa_out;
                 return vResultado;
             }
@@ -555,18 +541,16 @@ namespace KNmCamjiBD
             catch (System.ServiceModel.CommunicationException ex)
             {
                 this.InicializaServer();
-                object[] var_programa = (object[])pDataIN;
                 object[] var_programa_out;
-                Int32 vResultado = this.com.EjecutarSQL(var_programa, out var_programa_out, out pStError);
+                Int32 vResultado = this.com.EjecutarSQL((object[])pDataIN, out var_programa_out, out pStError);
                 pDataOUT = var_programa_out;
                 return vResultado;
             }
             catch (System.TimeoutException ex)
             {
                 this.InicializaServer();
-                object[] var_programa = (object[])pDataIN;
                 object[] var_programa_out;
-                Int32 vResultado = this.com.EjecutarSQL(var_programa, out var_programa_out, out pStError);
+                Int32 vResultado = this.com.EjecutarSQL((object[])pDataIN, out var_programa_out, out pStError);
                 pDataOUT = var_programa_out;
                 return vResultado;
             }
@@ -588,9 +572,8 @@ namespace KNmCamjiBD
         {
             try
             {
-                object[] var_data = (object[])pDataIn;
                 object[] var_data_out;
-                Int32 vResultado = this.com.Procesar(var_data, out var_data_out, out pStError);
+                Int32 vResultado = this.com.Procesar((object[])pDataIn, out var_data_out, out pStError);
                 pDataOut = var_data_out;
                 return vResultado;
             }
@@ -624,9 +607,8 @@ namespace KNmCamjiBD
         {
             try
             {
-                object[] var_data = (object[])pDataIn;
                 object[] var_data_out;
-                Int32 vResultado = this.com.Progreso(var_data, out var_data_out, out pStError);
+                Int32 vResultado = this.com.Progreso((object[])pDataIn, out var_data_out, out pStError);
                 pDataOut = var_data_out;
                 return vResultado;
             }
@@ -637,18 +619,16 @@ namespace KNmCamjiBD
             catch (System.ServiceModel.CommunicationException ex)
             {
                 this.InicializaServer();
-                object[] var_data = (object[])pDataIn;
                 object[] var_data_out;
-                Int32 vResultado = this.com.Progreso(var_data, out var_data_out, out pStError);
+                Int32 vResultado = this.com.Progreso((object[])pDataIn, out var_data_out, out pStError);
                 pDataOut = var_data_out;
                 return vResultado;
             }
             catch (System.TimeoutException ex)
             {
                 this.InicializaServer();
-                object[] var_data = (object[])pDataIn;
                 object[] var_data_out;
-                Int32 vResultado = this.com.Progreso(var_data, out var_data_out, out pStError);
+                Int32 vResultado = this.com.Progreso((object[])pDataIn, out var_data_out, out pStError);
                 pDataOut = var_data_out;
                 return vResultado;
             }
