@@ -529,9 +529,9 @@ namespace KNmCamjiBD
         {
             try
             {
-                object[] var_programa_out;
-                Int32 vResultado = this.com.EjecutarSQL((object[])pDataIN, out var_programa_out, out pStError);
-                pDataOUT = var_programa_out;
+                object[] var_data_out;
+                Int32 vResultado = this.com.EjecutarSQL((object[])pDataIN, out var_data_out, out pStError);
+                pDataOUT = var_data_out;
                 return vResultado;
             }
             catch (System.ServiceModel.FaultException ex)
@@ -541,17 +541,17 @@ namespace KNmCamjiBD
             catch (System.ServiceModel.CommunicationException ex)
             {
                 this.InicializaServer();
-                object[] var_programa_out;
-                Int32 vResultado = this.com.EjecutarSQL((object[])pDataIN, out var_programa_out, out pStError);
-                pDataOUT = var_programa_out;
+                object[] var_data_out;
+                Int32 vResultado = this.com.EjecutarSQL((object[])pDataIN, out var_data_out, out pStError);
+                pDataOUT = var_data_out;
                 return vResultado;
             }
             catch (System.TimeoutException ex)
             {
                 this.InicializaServer();
-                object[] var_programa_out;
-                Int32 vResultado = this.com.EjecutarSQL((object[])pDataIN, out var_programa_out, out pStError);
-                pDataOUT = var_programa_out;
+                object[] var_data_out;
+                Int32 vResultado = this.com.EjecutarSQL((object[])pDataIN, out var_data_out, out pStError);
+                pDataOUT = var_data_out;
                 return vResultado;
             }
             catch (Exception ex)
