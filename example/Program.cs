@@ -1,4 +1,4 @@
-// Plays the Delphi client's part: creates KNmCamji, connects, logs in and calls each job once.
+// Plays the Delphi client's part: creates KNmCamji, connects, logs in and calls each of its methods once.
 // Usage: Example.exe SERVER PORT USER PASSWORD COMPANY
 using System;
 using System.Runtime.InteropServices;

@@ -62,15 +62,15 @@ public class KNmCamjiTests : IDisposable
     public void Provider_calls_reach_the_server()
     {
         object parameters = new object[] { "a", "b" };
-        Assert.Equal(DBNull.Value, client.AS_ApplyUpdates("dspJob3", new byte[] { 1, 2 }, 0, out count, ref owner));
-        Assert.Contains("dspJob3", ((string)client.AS_GetProviderNames()).Split(';'));
-        Assert.Equal(new byte[] { 1, 2 }, client.AS_GetRecords("dspJob3", -1, out count, 0, "SELECT", ref parameters, ref owner));
+        Assert.Equal(DBNull.Value, client.AS_ApplyUpdates("dspEmpleados", new byte[] { 1, 2 }, 0, out count, ref owner));
+        Assert.Contains("dspEmpleados", ((string)client.AS_GetProviderNames()).Split(';'));
+        Assert.Equal(new byte[] { 1, 2 }, client.AS_GetRecords("dspEmpleados", -1, out count, 0, "SELECT", ref parameters, ref owner));
         Assert.Equal(2, count);
-        Assert.Equal("dspJob3:2:x;y", client.AS_DataRequest("dspJob3", new object[] { "x", "y" }));
-        Assert.Equal("dspJob3", client.AS_GetParams("dspJob3", ref owner));
-        Assert.Equal(new byte[] { 3 }, client.AS_RowRequest("dspJob3", new byte[] { 3 }, 1, ref owner));
-        client.AS_Execute("dspJob3", "DELETE", ref parameters, ref owner);
-        Assert.Equal("dspJob3:DELETE", parameters);
+        Assert.Equal("dspEmpleados:2:x;y", client.AS_DataRequest("dspEmpleados", new object[] { "x", "y" }));
+        Assert.Equal("dspEmpleados", client.AS_GetParams("dspEmpleados", ref owner));
+        Assert.Equal(new byte[] { 3 }, client.AS_RowRequest("dspEmpleados", new byte[] { 3 }, 1, ref owner));
+        client.AS_Execute("dspEmpleados", "DELETE", ref parameters, ref owner);
+        Assert.Equal("dspEmpleados:DELETE", parameters);
     }
 
     [Fact]
